@@ -27,8 +27,7 @@ namespace ValvoTix.EcoExtensions.Validation {
 					Eco.UmlRt.IConstraint con = instance.UmlType.Constraints[ i ];
 					// OnCreateConstraint never returns null, but building its event args throws
 					// when the name or body is null or empty and a handler is attached.
-					ValvoTix.EcoExtensions.Validation.IConstraint constraint = OnCreateConstraint( instance, con.Name, con.Body.Body );
-					constraints.Add( constraint );
+					constraints.Add( OnCreateConstraint( instance, con.Name, con.Body.Body ) );
 				}
 			}
 		}
@@ -45,8 +44,7 @@ namespace ValvoTix.EcoExtensions.Validation {
 			if( ! instance.Deleted ) {
 				for( int i = 0 ; i < instance.UmlType.Constraints.Count ; i ++ ) {
 					Eco.UmlRt.IConstraint con = instance.UmlType.Constraints[ i ];
-					ValvoTix.EcoExtensions.Validation.IConstraint constraint = OnCreateConstraint( instance, con.Name, con.Body.Body );
-					constraints.Add( constraint );
+					constraints.Add( OnCreateConstraint( instance, con.Name, con.Body.Body ) );
 				}
 			}
 		}
