@@ -16,7 +16,7 @@ namespace ValvoTix.EcoExtensions.Validation.Tests {
 		private static EcoObject NewPerson( int age ) {
 			UmlClass person = new UmlClass();
 			person.AddConstraint( "Adult", "self.Age >= 18" );
-			person.AddConstraint( "Young", "Age < 65" );
+			person.AddConstraint( "WorkingAge", "Age < 65" );
 			EcoObject instance = new EcoObject( person );
 			instance.Attributes[ "Age" ] = age;
 			return instance;
@@ -39,7 +39,7 @@ namespace ValvoTix.EcoExtensions.Validation.Tests {
 				provider.GetConstraintsForObject( each, ref arrayList );
 			}
 
-			string once = "Adult: self.Age >= 18 on 30; Young: Age < 65 on 30";
+			string once = "Adult: self.Age >= 18 on 30; WorkingAge: Age < 65 on 30";
 			Assert.Equal( once + "; " + once, Describe( list ) );
 			Assert.Equal( once + "; " + once, Describe( arrayList ) );
 		}
@@ -52,7 +52,7 @@ namespace ValvoTix.EcoExtensions.Validation.Tests {
 			provider.GetConstraintsForObjects( objects, list );
 			provider.GetConstraintsForObjects( objects, ref arrayList );
 
-			string expected = "Adult: self.Age >= 18 on 70; Young: Age < 65 on 70; Adult: self.Age >= 18 on 30; Young: Age < 65 on 30";
+			string expected = "Adult: self.Age >= 18 on 70; WorkingAge: Age < 65 on 70; Adult: self.Age >= 18 on 30; WorkingAge: Age < 65 on 30";
 			Assert.Equal( expected, Describe( list ) );
 			Assert.Equal( expected, Describe( arrayList ) );
 		}
@@ -66,7 +66,7 @@ namespace ValvoTix.EcoExtensions.Validation.Tests {
 			provider.GetConstraintsForObject( NewPerson( 30 ), list );
 
 			Assert.Same( own, list[ 0 ] );
-			Assert.Equal( "Young: Age < 65 on 30", Describe( list.GetRange( 1, 1 ) ) );
+			Assert.Equal( "WorkingAge: Age < 65 on 30", Describe( list.GetRange( 1, 1 ) ) );
 		}
 
 		[Fact]
